@@ -83,13 +83,17 @@ public class VehicleMount : MonoBehaviour
             else
             {
                 // Past the cap, front torque is driven with the opposite sign, and the back wheel
-                // keeps its last torque.
+                // gets none.
                 frontWheel.motorTorque = Input.GetAxis("Vertical") * speed;
             }
             frontWheel.brakeTorque = currentBrakeForce;
             if (currentSpeed <= maxSpeed)
             {
                 backWheel.motorTorque = -Input.GetAxis("Vertical") * speed;
+            }
+            else
+            {
+                backWheel.motorTorque = 0;
             }
            
             backWheel.brakeTorque = currentBrakeForce;

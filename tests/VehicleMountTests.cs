@@ -32,7 +32,6 @@ public class VehicleMountTests
         Assert.Equal((-500, 300, 15), (mount.frontWheel.motorTorque, mount.frontWheel.brakeTorque, mount.frontWheel.steerAngle));
         Assert.Equal((-500, 300), (mount.backWheel.motorTorque, mount.backWheel.brakeTorque));
         Program.Frame(mount, "velocity=30,0,0 Vertical=0.5");
-        Assert.Equal((250, 0), (mount.frontWheel.motorTorque, mount.frontWheel.brakeTorque));
-        Assert.Equal(-500, mount.backWheel.motorTorque);
+        Assert.Equal((250, 0, 0), (mount.frontWheel.motorTorque, mount.frontWheel.brakeTorque, mount.backWheel.motorTorque));
     }
 }
