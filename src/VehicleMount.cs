@@ -139,15 +139,12 @@ public class VehicleMount : MonoBehaviour
 
     }
 
-    /// <summary>
-    /// The parameter named transform hides this component's own transform.
-    /// </summary>
-    void UpdateWheel(WheelCollider col, Transform transform)
+    void UpdateWheel(WheelCollider col, Transform wheelTransform)
     {
         Vector3 pos;
         Quaternion quat;
         col.GetWorldPose( out pos,  out quat);
-        transform.position = pos;
-        transform.rotation = quat;
+        wheelTransform.position = pos;
+        wheelTransform.rotation = quat;
     }
 }
